@@ -10,9 +10,14 @@ public class button_large: MonoBehaviour
 	public Material color_activated;
 
 	/// <summary>
-	/// Static, so one press is seen by every friend and door. It is only ever set to true here.
+	/// Static, so one press is seen by every friend and door. Cleared when the level loads.
 	/// </summary>
 	public static bool button_pressed;
+
+	public virtual void Start ()
+	{
+		button_large.button_pressed = false;
+	}
 
 	public virtual void Update ()
 	{

@@ -38,6 +38,8 @@ public class hero_ball: MonoBehaviour
 
 	public bool respawn_started;
 
+	public bool alarm_started;
+
 	/// <summary>
 	/// Statics survive Application.LoadLevel, so the shared timer, text and alarm are cleared on
 	/// every load, after a 0.2 s wait.
@@ -76,8 +78,8 @@ public class hero_ball: MonoBehaviour
 		float moveHorizontal = (Input.GetAxis("Horizontal") * this.move_speed);
 		moveHorizontal *= Time.deltaTime;
 		this.rigidbody.AddForce(moveHorizontal, 0, 0);
-		// A new alarm_procedure starts every frame while the alarm is on. The earliest one clears
-		// it alarm_time seconds after it was raised, even if the hero is still in view.
+		// alarm_procedure is asked for every frame while the alarm is on, but only one runs. It clears
+		// the alarm alarm_time seconds after it was raised, even if the hero is still in view.
 		if (hero_ball.alarm_on == move) 
 		{
 			StartCoroutine(alarm_procedure());
@@ -221,8 +223,14 @@ public class hero_ball: MonoBehaviour
 
 	public virtual IEnumerator alarm_procedure ()
 	{
+		if (this.alarm_started) 
+		{
+			yield break;
+		}
+		this.alarm_started = true;
 		yield return new WaitForSeconds(this.alarm_time);
 		hero_ball.alarm_on = false;
+		this.alarm_started = false;
 	}
 
 	public virtual void Main ()

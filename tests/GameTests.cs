@@ -47,6 +47,13 @@ public class GameTests : Level
 		Program.play("3.5");
 		Assert.True(hero.seen);
 		Assert.False(hero_ball.alarm_on);
+		place("hero", 0, 0, 0);
+		Program.play("1");
+		place("hero", 10, 0, 0);
+		Program.play("5");
+		Assert.True(hero_ball.alarm_on);
+		Program.play("1.1");
+		Assert.False(hero_ball.alarm_on);
 	}
 
 	[Fact]
@@ -168,12 +175,15 @@ public class GameTests : Level
 		hero_ball.text_bubble = "seen";
 		hero_ball.alarm_on = true;
 		hero_ball.time_elapsed = 5;
+		button_large.button_pressed = true;
 		Program.play("0.02 r");
 		Assert.NotSame(first, hero);
 		Program.play("0.3");
 		Assert.Equal("", hero_ball.text_bubble);
 		Assert.False(hero_ball.alarm_on);
 		Assert.Equal(0, hero_ball.time_elapsed);
+		Assert.False(button_large.button_pressed);
+		Assert.Equal(20, find("friend 1").transform.position.x);
 		hero_ball second = hero;
 		second.end_level();
 		Program.play("0.02 space");
