@@ -9,7 +9,6 @@ public abstract class Level
 		hero_ball.alarm_on = false;
 		hero_ball.text_bubble = string.Empty;
 		hero_ball.time_elapsed = 0;
-		button_large.button_pressed = false;
 		kongregateAPI_controller.api_active = false;
 		sound_source_manager.sound_active = 0;
 		sound_source.music_on = true;
