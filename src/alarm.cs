@@ -21,15 +21,13 @@ public class alarm: MonoBehaviour
 	/// </summary>
 	public virtual void Update ()
 	{
-		bool alarm;
-		alarm = true;
 		if (!hero_ball.alarm_on) 
 		{
 			this.alarm_off();
 		}
 		else
 		{
-			if (hero_ball.alarm_on == alarm) 
+			if (hero_ball.alarm_on) 
 			{
 				this.alarm_on();
 			}

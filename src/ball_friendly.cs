@@ -59,10 +59,8 @@ public class ball_friendly: MonoBehaviour
 
 	public virtual void Update ()
 	{
-		bool button_pressed;
-		button_pressed = true;
 		// After the shared flag is set, this keeps pushing along +x every frame.
-		if (button_large.button_pressed == button_pressed) 
+		if (button_large.button_pressed) 
 		{
 			this.rigidbody.AddForce(this.move_force, 0, 0);
 			this.text_display.display_text = this.actual_text;

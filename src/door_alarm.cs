@@ -28,15 +28,13 @@ public class door_alarm: MonoBehaviour
 
 	public virtual void Update ()
 	{
-		bool alarm;
-		alarm = true;
 		if (!hero_ball.alarm_on) 
 		{
 			this.open_door();
 		}
 		else
 		{
-			if (hero_ball.alarm_on == alarm) 
+			if (hero_ball.alarm_on) 
 			{
 				this.close_door();
 			}
@@ -45,10 +43,8 @@ public class door_alarm: MonoBehaviour
 
 	public virtual void close_door ()
 	{
-		bool closed;
-		closed = true;
 		// Stops the tween from restarting every frame while the alarm stays on.
-		if (this.door_closed == closed) 
+		if (this.door_closed) 
 		{
 			return;
 		}

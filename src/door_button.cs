@@ -20,11 +20,9 @@ public class door_button: MonoBehaviour
 
 	public virtual void Update ()
 	{
-		bool button_pressed;
-		button_pressed = true;
 		// Once pressed, the door heads 3 units below its start. The tween restarts every frame
 		// with the same target.
-		if (button_large.button_pressed == button_pressed) 
+		if (button_large.button_pressed) 
 		{
 			iTween.MoveTo(this.gameObject, new Vector3(this.start_position_x, this.start_position_y - 3, this.start_position_z), this.move_time);
 		}

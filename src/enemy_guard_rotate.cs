@@ -24,9 +24,7 @@ public class enemy_guard_rotate: MonoBehaviour
 
 	public virtual IEnumerator rotate ()
 	{
-		bool started;
-		started = true;
-		if (this.rotation_started == started) 
+		if (this.rotation_started) 
 		{
 			yield break;
 		}

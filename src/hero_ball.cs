@@ -68,8 +68,6 @@ public class hero_ball: MonoBehaviour
 
 	public virtual void Update ()
 	{
-		bool move;
-		move = true;
 		player_coordinates = new Vector3(this.transform.position.x, this.transform.position.y, this.transform.position.z);
 		float moveVertical = (Input.GetAxis("Vertical") * this.move_speed);
 		// Scaled by deltaTime so the push per second does not depend on frame rate.
@@ -80,13 +78,13 @@ public class hero_ball: MonoBehaviour
 		this.rigidbody.AddForce(moveHorizontal, 0, 0);
 		// alarm_procedure is asked for every frame while the alarm is on, but only one runs. It clears
 		// the alarm alarm_time seconds after it was raised, even if the hero is still in view.
-		if (hero_ball.alarm_on == move) 
+		if (hero_ball.alarm_on) 
 		{
 			StartCoroutine(alarm_procedure());
 		}
 		this.text_display.display_text = hero_ball.text_bubble;
 		// Space restarts only once the level is complete. R restarts at any time.
-		if (Input.GetKey(KeyCode.Space) && level_complete == move) 
+		if (Input.GetKey(KeyCode.Space) && level_complete) 
 		{
 			Application.LoadLevel("level_base");
 		}
@@ -137,12 +135,10 @@ public class hero_ball: MonoBehaviour
 
 	public virtual void OnTriggerExit (Collider other)
 	{
-		bool move;
-		move = true;
 		if (other.CompareTag("view")) 
 		{
 			seen = false;
-			if (hero_ball.alarm_on == move) 
+			if (hero_ball.alarm_on) 
 			{
 				StartCoroutine(alarm_procedure());
 			}
@@ -196,9 +192,7 @@ public class hero_ball: MonoBehaviour
 
 	public virtual IEnumerator respawn ()
 	{
-		bool respawn;
-		respawn = true;
-		if (this.respawn_started == respawn) 
+		if (this.respawn_started) 
 		{
 			yield break;
 		}

@@ -12,7 +12,6 @@ public class sound_source : MonoBehaviour{
 	}
 	
 	public void Update (){
-		bool alpha = true;
 		// Flags that a player exists, so sound_source_manager spawns no other.
 		sound_source_manager.sound_active = 1;
 		transform.position = hero_ball.player_coordinates;
@@ -20,7 +19,7 @@ public class sound_source : MonoBehaviour{
 			// Holding M starts a coroutine every frame. The 0.35 s lock admits one toggle.
 			StartCoroutine(switch_music_off());
 		}
-		if(music_on == alpha){
+		if(music_on){
 			audio.volume = 1.0f;
 		}else if(!music_on){
 			audio.volume = 0.0f;
@@ -28,11 +27,10 @@ public class sound_source : MonoBehaviour{
 	}
 	
 	public IEnumerator switch_music_off (){
-		bool true_true_that = true;
-		if(recently_switched_sound_modes == true_true_that){
+		if(recently_switched_sound_modes){
 			yield break;
 		}
-		if(music_on == true_true_that){
+		if(music_on){
 			recently_switched_sound_modes = true;
 			music_on = false;
 			yield return new WaitForSeconds(0.35f);

@@ -36,13 +36,12 @@ public class text_updater : MonoBehaviour{
 	public void Update (){}
 	
 	public void OnTriggerEnter ( Collider other  ){
-		bool true_true_that = true;
 		// Each bubble shows at most once per trigger object.
-		if(text_activated == true_true_that){
+		if(text_activated){
 			return;
 		}
 		if(other.CompareTag("hero")){
-			if(text_activated == true_true_that){
+			if(text_activated){
 				return;
 			}
 			text_activated = true;
