@@ -14,39 +14,39 @@ public class ball_friendly: MonoBehaviour
 		// Integer Random.Range excludes the maximum. Force is 2 to 5 and the line index is 1 to 6,
 		// so each of the six lines can appear.
 		this.move_force = Random.Range(2, 6);
-		int number_of_lines;
-		number_of_lines = Random.Range(1, 7);
-		if (number_of_lines >= 6) 
+		int line_number;
+		line_number = Random.Range(1, 7);
+		if (line_number >= 6) 
 		{
 			this.actual_text = "I'm free! I'm free!";
 		}
 		else
 		{
-			if (number_of_lines == 5) 
+			if (line_number == 5) 
 			{
 				this.actual_text = "By Shakes-Sphere! We have been liberated!";
 			}
 			else
 			{
-				if (number_of_lines == 4) 
+				if (line_number == 4) 
 				{
 					this.actual_text = "Everyone! Let\'s roll!";
 				}
 				else
 				{
-					if (number_of_lines == 3) 
+					if (line_number == 3) 
 					{
 						this.actual_text = "No more being held by the evil Cuboids!";
 					}
 					else
 					{
-						if (number_of_lines == 2) 
+						if (line_number == 2) 
 						{
 							this.actual_text = "Huzzah! We\'re free!";
 						}
 						else
 						{
-							if (number_of_lines == 1) 
+							if (line_number == 1) 
 							{
 								this.actual_text = "It\'s incrediball! We\'re free!";
 							}

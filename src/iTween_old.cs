@@ -9,8 +9,8 @@ public partial class iTween_old : MonoBehaviour {
 	/// <see cref="Hashtable"/> The tween arguments.
 	/// </param>
 	public IEnumerator scaleGo(Hashtable args) {
-		// diff keeps the scale from before any from snap, so a loop pass can restore it.
-		Vector3 fromV3 = Vector3.zero, diff = Vector3.zero, toV3 = Vector3.zero;
+		// startScale keeps the scale from before any from snap, so a loop pass can restore it.
+		Vector3 fromV3 = Vector3.zero, startScale = Vector3.zero, toV3 = Vector3.zero;
 		string method = (string)args["method"];
 		float time, delay;
 		string transition;
@@ -50,7 +50,7 @@ public partial class iTween_old : MonoBehaviour {
 		}
 		#endregion
 		
-		diff = (thisTransform.localScale);
+		startScale = thisTransform.localScale;
 		
 		switch (method) {
 			
@@ -162,7 +162,7 @@ public partial class iTween_old : MonoBehaviour {
 		// Loop reruns with the same args. With no loopType, only this component is destroyed.
 		switch (args["loopType"] as string) {
 			case "loop":
-				thisTransform.localScale = diff;
+				thisTransform.localScale = startScale;
 				if (method == "to") scaleTo (gameObject, args);
 				else if (method == "from") scaleFrom (gameObject, args);
 				else if (method == "add") scaleAdd (gameObject, args);

@@ -17,7 +17,7 @@ public class sound_source : MonoBehaviour{
 		transform.position = hero_ball.player_coordinates;
 		if(Input.GetKey(KeyCode.M)){
 			// Holding M starts a coroutine every frame. The 0.35 s lock admits one toggle.
-			StartCoroutine(switch_music_off());
+			StartCoroutine(toggle_music());
 		}
 		if(music_on){
 			audio.volume = 1.0f;
@@ -26,7 +26,7 @@ public class sound_source : MonoBehaviour{
 		}
 	}
 	
-	public IEnumerator switch_music_off (){
+	public IEnumerator toggle_music (){
 		if(recently_switched_sound_modes){
 			yield break;
 		}
