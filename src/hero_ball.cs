@@ -68,7 +68,7 @@ public class hero_ball: MonoBehaviour
 
 	public virtual void Update ()
 	{
-		player_coordinates = new Vector3(this.transform.position.x, this.transform.position.y, this.transform.position.z);
+		player_coordinates = this.transform.position;
 		float moveVertical = (Input.GetAxis("Vertical") * this.move_speed);
 		// Scaled by deltaTime so the push per second does not depend on frame rate.
 		moveVertical *= Time.deltaTime;
@@ -205,7 +205,7 @@ public class hero_ball: MonoBehaviour
 		Instantiate(this.remains, this.transform.position, this.transform.rotation);
 		this.renderer.enabled = false;
 		yield return new WaitForSeconds(this.respawn_delay);
-		this.transform.position = new Vector3(this.respawn_point.x, this.respawn_point.y, this.respawn_point.z);
+		this.transform.position = this.respawn_point;
 		this.renderer.enabled = true;
 		this.rigidbody.freezeRotation = false;
 		// After every respawn these values apply, not the inspector's.

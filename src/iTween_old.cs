@@ -129,10 +129,8 @@ public partial class iTween_old : MonoBehaviour {
 		#region by
 		case "by":
 			percentage = 0;
-			Vector3 temp_vector;
 			while (percentage < 1.0f) {
-				temp_vector = new Vector3(CURRENT(fromV3.x, toV3.x, percentage), CURRENT(fromV3.y, toV3.y, percentage), CURRENT(fromV3.z, toV3.z, percentage));
-				thisTransform.localScale = temp_vector;
+				thisTransform.localScale = new Vector3(CURRENT(fromV3.x, toV3.x, percentage), CURRENT(fromV3.y, toV3.y, percentage), CURRENT(fromV3.z, toV3.z, percentage));
 				tweenUpdate (args);
 				yield return null;
 				percentage += Time.deltaTime * (1.0f / time);
@@ -145,8 +143,7 @@ public partial class iTween_old : MonoBehaviour {
 		case "add":
 			percentage = 0;
 			while (percentage < 1.0f) {
-				temp_vector = new Vector3(CURRENT(fromV3.x, toV3.x, percentage), CURRENT(fromV3.y, toV3.y, percentage), CURRENT(fromV3.z, toV3.z, percentage));
-				thisTransform.localScale = temp_vector;
+				thisTransform.localScale = new Vector3(CURRENT(fromV3.x, toV3.x, percentage), CURRENT(fromV3.y, toV3.y, percentage), CURRENT(fromV3.z, toV3.z, percentage));
 				tweenUpdate (args);
 				yield return null;
 				percentage += Time.deltaTime * (1.0f / time);

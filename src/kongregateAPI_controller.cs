@@ -20,7 +20,7 @@ public class kongregateAPI_controller: MonoBehaviour
 		yield return new WaitForSeconds(0.1f);
 		if (!kongregateAPI_controller.api_active) 
 		{
-			Instantiate(this.api_object, new Vector3(this.transform.position.x, this.transform.position.y, this.transform.position.z), Quaternion.identity);
+			Instantiate(this.api_object, this.transform.position, Quaternion.identity);
 		}
 	}
 

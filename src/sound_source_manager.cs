@@ -10,7 +10,7 @@ public class sound_source_manager : MonoBehaviour{
 		yield return new WaitForSeconds(sound_delay);
 		// Spawns the music object only if no sound_source has run Update yet.
 		if(sound_active == 0){
-			Object.Instantiate (sound_source, new Vector3(transform.position.x, transform.position.y, transform.position.z), Quaternion.identity);
+			Object.Instantiate (sound_source, transform.position, Quaternion.identity);
 		}
 	}
 }
